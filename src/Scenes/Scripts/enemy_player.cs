@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Enemy_player : MonoBehaviour
+{
+    private float XPosition;
+    private float YPosition;
+    public GameObject shot;
+    
+    
+    // Use this for initialization
+    void Start()
+    {
+
+        XPosition = transform.position.x;
+        YPosition = transform.position.y;
+        Instantiate(shot, new Vector2(XPosition, YPosition), transform.rotation);
+    }
+}
