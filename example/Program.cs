@@ -68,8 +68,8 @@ public static class Game
     {
         var (bomb, shot) = (Shot("bomb", -3), Shot("shot", 3));
         var (explosion, enemy, bus) = (new GameObject("explosion"), new GameObject("enemy"), new GameObject("bus"));
-        explosion.AddComponent<Done_DestroyByTime>().lifetime = 1;
-        enemy.AddComponent<Enemy_player>().shot = bomb;
+        explosion.AddComponent<DestroyByTime>().lifetime = 1;
+        enemy.AddComponent<enemy_player>().shot = bomb;
         enemy.AddComponent<Collider2D>();
         var obstacle = bus.AddComponent<Obstacle>();
         (obstacle.explosion, obstacle.enemy, obstacle.count) = (explosion, enemy, 2);
@@ -110,7 +110,7 @@ public static class Game
     {
         var prefab = new GameObject(name) { tag = "Shot" };
         prefab.AddComponent<ScrollingShots>().y = y; // zRotate stays 90
-        prefab.AddComponent<Done_DestroyByTime>().lifetime = 3;
+        prefab.AddComponent<DestroyByTime>().lifetime = 3;
         return prefab;
     }
 }

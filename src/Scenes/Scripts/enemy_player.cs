@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Enemy_player : MonoBehaviour
+public class enemy_player : MonoBehaviour
 {
     private float XPosition;
     private float YPosition;
