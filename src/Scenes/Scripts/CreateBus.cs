@@ -17,7 +17,7 @@ public class CreateBus: MonoBehaviour
     public float columnMin = -1f;
     public float columnMax = 3.5f;
     private int currentObstacle = 0;
-    GameObject change;
+    GameObject prefab;
 
     // Use this for initialization
     void Start()
@@ -33,9 +33,9 @@ public class CreateBus: MonoBehaviour
 
 
 
-        float spawnYPosition1 = Random.Range(columnMin, columnMax);
-        change = obstacleObject[Random.Range(0, 4)];
-        obstacles[currentObstacle] = Instantiate(change, new Vector2(XPosition, spawnYPosition1 ), Quaternion.identity) as GameObject;
+        float spawnYPosition = Random.Range(columnMin, columnMax);
+        prefab = obstacleObject[Random.Range(0, 4)];
+        obstacles[currentObstacle] = Instantiate(prefab, new Vector2(XPosition, spawnYPosition ), Quaternion.identity);
         currentObstacle++;
 
     }
@@ -57,8 +57,8 @@ public class CreateBus: MonoBehaviour
             float spawnYPosition = Random.Range(columnMin, columnMax);
 
 
-            change = obstacleObject[Random.Range(0, 4)];
-            obstacles[currentObstacle] = Instantiate(change, new Vector2(XPosition, spawnYPosition ), Quaternion.identity) as GameObject;
+            prefab = obstacleObject[Random.Range(0, 4)];
+            obstacles[currentObstacle] = Instantiate(prefab, new Vector2(XPosition, spawnYPosition ), Quaternion.identity);
             currentObstacle++;
             if (currentObstacle >= obstacleSize)
             {
