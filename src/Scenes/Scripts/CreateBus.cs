@@ -10,7 +10,7 @@ public class CreateBus: MonoBehaviour
     private GameObject[] obstacles;
     private GameObject[] obstacleObject;
     private float XPosition = -7f;
-    private float timeSinceLastSpawed;
+    private float timeSinceLastSpawned;
     public float spawnRate = 2.2f;
     public int obstacleSize =7;
 
@@ -41,8 +41,8 @@ public class CreateBus: MonoBehaviour
     }
     void Update()
     {
-        timeSinceLastSpawed += Time.deltaTime;
-        if (GameControl.instance.gameOver == false && timeSinceLastSpawed >= spawnRate)
+        timeSinceLastSpawned += Time.deltaTime;
+        if (GameControl.instance.gameOver == false && timeSinceLastSpawned >= spawnRate)
         {
             if (spawnRate > 0.5)
             {
@@ -51,7 +51,7 @@ public class CreateBus: MonoBehaviour
          
          
 
-            timeSinceLastSpawed = 0;
+            timeSinceLastSpawned = 0;
 
            
             float spawnYPosition = Random.Range(columnMin, columnMax);

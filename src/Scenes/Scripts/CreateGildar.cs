@@ -5,18 +5,18 @@ public class CreateGildar : MonoBehaviour
     private float XPosition;
     private float YPosition;
     public GameObject shot;
-    private float timeSinceLastSpawed;
+    private float timeSinceLastSpawned;
     private float spawnRate = 1.2f;
 
     // Update is called once per frame
     void Update()
     {
 
-        timeSinceLastSpawed += Time.deltaTime;
+        timeSinceLastSpawned += Time.deltaTime;
 
-        if (timeSinceLastSpawed >= spawnRate)
+        if (timeSinceLastSpawned >= spawnRate)
         {
-            timeSinceLastSpawed = 0;
+            timeSinceLastSpawned = 0;
             XPosition = transform.position.x;
             YPosition = transform.position.y-2f;
             Instantiate(shot, new Vector2(XPosition, YPosition), Quaternion.identity);
