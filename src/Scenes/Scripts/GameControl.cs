@@ -19,7 +19,7 @@ public class GameControl : MonoBehaviour
     public Text bestScoreText;
     private float bestScore;
 
-    private bool tryFlag;
+    private bool bestScoreLoaded;
 
 
 
@@ -49,11 +49,11 @@ public class GameControl : MonoBehaviour
 	    try
 	    {
 	        bestScore = PlayerPrefs.GetFloat("bestScore");
-	        tryFlag = true;
+	        bestScoreLoaded = true;
 	        }
 	    finally
 	    {
-	        if (!tryFlag)
+	        if (!bestScoreLoaded)
 	        {
 	            bestScore = 0;
 	        }
